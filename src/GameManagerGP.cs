@@ -242,6 +242,10 @@ public class GameManagerGP : MonoBehaviour
 
 		// This accumulates even while timeScale is 0, because deltaTime is then zero.
 		RunningTimer += Time.deltaTime;
+		if (RunningTimer >= MyTimer && CheckToDisplayFailPanelOnce && PlayerManager.TimeStopVariableOnLevelComplete == 0) {
+			CheckToDisplayFailPanelOnce = false;
+			StartCoroutine (GameFailCoroutine ());
+		}
 
 		CoinText.text = CoinVariable + " / " + CoinVariabletocollect;
 		TimerText.text = RunningTimer.ToString ("f0");
