@@ -98,21 +98,11 @@ public static partial class Game
         }
         Sprite silver = new Sprite { name = "silver" };
         Sprite gold = new Sprite { name = "gold" };
-        ButtonStars stars1 = levels.levelButtons[0].AddComponent<ButtonStars>();
-        stars1.silver = silver;
-        stars1.gold = gold;
-        ButtonStars1 stars2 = levels.levelButtons[1].AddComponent<ButtonStars1>();
-        stars2.silver = silver;
-        stars2.gold = gold;
-        ButtonStars2 stars3 = levels.levelButtons[2].AddComponent<ButtonStars2>();
-        stars3.silver = silver;
-        stars3.gold = gold;
-        ButtonStars3 stars4 = levels.levelButtons[3].AddComponent<ButtonStars3>();
-        stars4.silver = silver;
-        stars4.gold = gold;
-        ButtonStars4 stars5 = levels.levelButtons[4].AddComponent<ButtonStars4>();
-        stars5.silver = silver;
-        stars5.gold = gold;
+        Stars<ButtonStars>(levels.levelButtons[0], silver, gold);
+        Stars<ButtonStars1>(levels.levelButtons[1], silver, gold);
+        Stars<ButtonStars2>(levels.levelButtons[2], silver, gold);
+        Stars<ButtonStars3>(levels.levelButtons[3], silver, gold);
+        Stars<ButtonStars4>(levels.levelButtons[4], silver, gold);
         Tappable(manager.LevelSelectionPanel, "Back", manager.BackButton);
 
         manager.loadingPanel = Add("LoadingPanel", canvas, false);
@@ -285,6 +275,17 @@ public static partial class Game
     {
         clicks[button] = onClick;
         return button;
+    }
+
+    /// <summary>
+    /// The five ButtonStars scripts share no type, so their sprites are set by field name, as a scene
+    /// file sets them.
+    /// </summary>
+    static void Stars<T>(GameObject button, Sprite silver, Sprite gold) where T : Component, new()
+    {
+        T stars = button.AddComponent<T>();
+        typeof(T).GetField("silver").SetValue(stars, silver);
+        typeof(T).GetField("gold").SetValue(stars, gold);
     }
 
     static GameObject Star(string name, GameObject panel)
