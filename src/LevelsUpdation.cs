@@ -8,8 +8,8 @@ public GameObject[] levelButtons;
 void OnEnable ()
 {
 	// The loop is inclusive, so a stored "unlock" of 0 still enables the first button; a value of
-	// N enables N+1 buttons and must stay below the array length.
-	for(int i=0;i<=PlayerPrefs.GetInt("unlock",0);i++)
+	// N enables N+1 buttons, and no more than there are once the last level is finished.
+	for(int i=0;i<=PlayerPrefs.GetInt("unlock",0) && i<levelButtons.Length;i++)
 	{
         levelButtons[i].GetComponent<Button>().interactable = true;
 

@@ -65,11 +65,7 @@ namespace AdColony
 		None = 0,
 		Badge = 1,
 		Sound = 2,
-		/// <summary>
-		/// Alert is 3, the same bits as Badge | Sound, so it cannot be told apart from that
-		/// combination.
-		/// </summary>
-		Alert = 3
+		Alert = 4
 	}
 
 	/// <summary>
