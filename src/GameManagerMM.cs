@@ -40,7 +40,7 @@ public class GameManagerMM : MonoBehaviour
 
         // Reapply the saved mute state to every AudioSource found when this scene starts. Only
         // sources that exist at this moment are affected.
-        AudioSource[] AllAudioSources = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] AllAudioSources = FindObjectsOfType<AudioSource>();
         // "Sound" is 0 for on and 1 for muted, and a missing key reads as 0, so sound is on by
         // default. Any other stored value changes nothing.
         if (PlayerPrefs.GetInt("Sound", 0) == 0)
@@ -90,7 +90,7 @@ public class GameManagerMM : MonoBehaviour
     /// </summary>
     public void SoundOnOff()
     {
-        AudioSource[] AllAudioSources = FindObjectsOfType<AudioSource>() as AudioSource[];
+        AudioSource[] AllAudioSources = FindObjectsOfType<AudioSource>();
         if (PlayerPrefs.GetInt("Sound", 0) == 0)
         {
             PlayerPrefs.SetInt("Sound", 1);

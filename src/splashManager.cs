@@ -10,7 +10,7 @@ public class splashManager : MonoBehaviour {
 		// Forces a fullscreen 1280x800 resolution and keeps the screen awake for the whole
 		// session.
 		Screen.SetResolution (1280, 800, true);
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartCoroutine (SplashRoutine ());
 		
 	}
