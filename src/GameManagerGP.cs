@@ -71,7 +71,7 @@ public class GameManagerGP : MonoBehaviour
 		ConsoliAds.Instance.ShowBanner (2);	
 
 		Screen.SetResolution(1280,800,true);
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		// Only saved values 0 to 2 match a controller; any other value leaves the controller as it
 		// was.
 		for(int i=0;i<3;i++)
